@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing beyond InteractableBase.
+/// </summary>
+public class JiaYouZhanTips : InteractableBase
+{
+  
+}
