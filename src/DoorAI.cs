@@ -7,7 +7,7 @@ public class DoorAI : MonoBehaviour
     {
         // Opens when any collider tagged Rod is within sphereRadius. The open animation is
         // replayed every frame while one stays inside.
-        Collider[] cols = Physics.OverlapSphere(transform.position, sphereRadius,LayerMask.NameToLayer("Rod"));
+        Collider[] cols = Physics.OverlapSphere(transform.position, sphereRadius, 1 << LayerMask.NameToLayer("Rod"));
 
         if (cols.Length != 0)
             {

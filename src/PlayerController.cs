@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityStandardAssets.Characters.FirstPerson;
-using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
 /// This component drives the player every frame. It passes joystick and touch-drag input to the
@@ -288,7 +287,6 @@ public class PlayerController : MonoBehaviour
                         isClick = true;
                     }
                     interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
-                    interactableImage.gameObject.GetComponent<Camera>().allowHDR = true;
                 });
                 isClick = false;
                 if (Input.GetKeyDown(KeyCode.B))

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class QianZiTips : InteractableBase
+{
+    public GameObject qianZiObj;
+    public void Open()
+    {
+        PickUp(qianZiObj);
+    }
+}

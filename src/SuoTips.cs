@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SuoTips : InteractableBase
+{
+    public bool isOpen;
+}
