@@ -92,6 +92,7 @@ public static class Scenes
         ui.mima4 = Digit(ui.MiMaUI, 4);
         ui.remindText = Hidden(Obj("MiMaRemind", ui.MiMaUI));
         ui.remindText.AddComponent<Animator>();
+        ui.remindText.AddComponent<DesTxt>();
         ui.WinUI = Hidden(Obj("WinUI", canvas));
         ui.GameOverUI = Hidden(Obj("GameOverUI", canvas));
         ui.pausePanel = Hidden(Obj("pausePanel", canvas));

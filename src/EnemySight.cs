@@ -63,20 +63,20 @@ public class EnemySight : MonoBehaviour
         }
         else
         {
-            // Within 1 unit of the current waypoint the index advances. i returns to 0 once it
-            // reaches the last index.
+            // Within 1 unit of the current waypoint the index advances. After the last index it
+            // returns to 0.
             navAgent.SetDestination(wayPos[i].position);
             if (Vector3.Distance(wayPos[i].position, transform.position) <= 1f)
             {
                 ani.SetBool("Walk", true);
                 i++;
-                navAgent.SetDestination(wayPos[i].position);
-                print("下一个目标");
-                if (i == wayPos.Length - 1)
+                if (i == wayPos.Length)
                 {
                     i = 0;
                    
                 }
+                navAgent.SetDestination(wayPos[i].position);
+                print("下一个目标");
 
             }
         }
@@ -89,14 +89,15 @@ public class EnemySight : MonoBehaviour
                 navAgent.SetDestination(target.transform.position);
                 ani.SetBool("IsFind", true);
                 isplayerInSight = true;
+                isLost = false;
                 
                 
                 
             }
             else
             {
-                // Each call starts a FindLost that clears the sighting 2 seconds later. Being seen
-                // again within that window does not cancel it.
+                // One FindLost at a time clears the sighting 2 seconds after the player left it.
+                // Being seen again within that window does not cancel it.
                 if (!isLost) 
                 {
                     StartCoroutine(FindLost());
@@ -122,6 +123,7 @@ public class EnemySight : MonoBehaviour
 
     IEnumerator FindLost()
     {
+        isLost = true;
         yield return new WaitForSeconds(2);
         ani.SetBool("IsFind", false);
         print("丢失");
