@@ -99,9 +99,10 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default;
+            Vector3 unit = direction.normalized;
             foreach (Collider collider in Colliders(layerMask))
             {
-                if (collider.Hit(origin, direction.normalized, out float distance) && distance <= maxDistance
+                if (collider.Hit(origin, unit, out float distance) && distance <= maxDistance
                     && (hitInfo.collider == null || distance < hitInfo.distance))
                 {
                     hitInfo = new RaycastHit { collider = collider, distance = distance };
