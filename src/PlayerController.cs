@@ -79,14 +79,15 @@ public class PlayerController : MonoBehaviour
             interactableImage.sprite = hitObject.GetComponent<InteractableBase>().iconSprite;
             crossHairTxt.text = hitObject.GetComponent<InteractableBase>().crossHairTxt;
             // Show and hide fades are started every frame, so many may overlap. Each one stops on
-            // its own bound, 1 or 0. The alpha step is 0.05 per frame, so a full fade takes about
-            // 20 frames.
+            // its own bound, 1 or 0, and a show first stops the hide fades left from looking away.
+            // The alpha step is 0.05 per frame, so a full fade takes about 20 frames.
             if (distance >= 2.5f)
             {
-                StartCoroutine(HideTextPickup());
+                StartCoroutine("HideTextPickup");
             }
             else
             {
+                StopCoroutine("HideTextPickup");
                 StartCoroutine(ShowTextPickup());
             }
 
@@ -291,8 +292,9 @@ public class PlayerController : MonoBehaviour
                 isClick = false;
                 if (Input.GetKeyDown(KeyCode.B))
                 {
-                    transform.position = hitObject.GetComponent<GouWoTips>().inPos.position;
                     GetComponent<CharacterController>().enabled = false;
+                    transform.position = hitObject.GetComponent<GouWoTips>().inPos.position;
+                    OutButton.SetActive(true);
                 }
             }
 
@@ -836,8 +838,8 @@ public class PlayerController : MonoBehaviour
             tag = string.Empty;
             isShowRemind = false;
             // This starts a new fade coroutine on every frame with no hit. Several fades may run
-            // at once. Each one stops when alpha reaches 0.
-            StartCoroutine(HideTextPickup());
+            // at once. Each one stops when alpha reaches 0 or the player aims at an object again.
+            StartCoroutine("HideTextPickup");
         }
     }
 

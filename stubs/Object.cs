@@ -3,6 +3,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -197,6 +198,21 @@ namespace UnityEngine
             return coroutine;
         }
 
+        /// <summary>Starts the named coroutine method of this behaviour; only this form can be stopped by name.</summary>
+        public Coroutine StartCoroutine(string methodName)
+        {
+            IEnumerator routine = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null);
+            Coroutine coroutine = StartCoroutine(routine);
+            coroutine.methodName = methodName;
+            return coroutine;
+        }
+
+        /// <summary>Stops every coroutine of this behaviour that was started by this name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            Host.coroutines.RemoveAll(c => c.owner == this && c.methodName == methodName);
+        }
+
         public static void print(object message)
         {
             Debug.Log(message);
@@ -207,6 +223,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string methodName;
         internal float resumeAt;
     }
 
