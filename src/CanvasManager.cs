@@ -46,7 +46,7 @@ public class CanvasManager : MonoBehaviour
     /// <summary>
     /// Tip page index, 0 to 2. page1 shows at 0 and page3 at 2.
     /// </summary>
-    int i;
+    int pageIndex;
     public GameObject nextBtn,preBtn;
     public void Pause()
     {
@@ -142,7 +142,7 @@ public class CanvasManager : MonoBehaviour
         }
       // The chosen card is parented under the object named itempos. num must be a valid idPrefab
       // index.
-      GameObject obj=  Instantiate(idPrefab[num],GameObject.Find("itempos").transform);
+      Instantiate(idPrefab[num],GameObject.Find("itempos").transform);
         
     }
 
@@ -304,13 +304,13 @@ public class CanvasManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Pages change only when i reaches 1 or 2. nextBtn hides at 2, so the buttons cannot push i
-    /// past 2.
+    /// Pages change only when pageIndex reaches 1 or 2. nextBtn hides at 2, so the buttons cannot
+    /// push pageIndex past 2.
     /// </summary>
     public void Next()
     {
-        i++;
-        if (i == 1)
+        pageIndex++;
+        if (pageIndex == 1)
         {
             preBtn.SetActive(true);
             nextBtn.SetActive(true);
@@ -318,7 +318,7 @@ public class CanvasManager : MonoBehaviour
             page2.SetActive(true);
             page1.SetActive(false);
         }
-        if (i == 2)
+        if (pageIndex == 2)
         {
             preBtn.SetActive(true);
             nextBtn.SetActive(false);
@@ -328,12 +328,12 @@ public class CanvasManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Mirror of Next. preBtn hides at 0, so the buttons keep i at 0 or above.
+    /// Mirror of Next. preBtn hides at 0, so the buttons keep pageIndex at 0 or above.
     /// </summary>
     public void Pre()
     {
-        i--;
-        if (i == 1)
+        pageIndex--;
+        if (pageIndex == 1)
         {
             preBtn.SetActive(true);
             nextBtn.SetActive(true);
@@ -341,7 +341,7 @@ public class CanvasManager : MonoBehaviour
             page2.SetActive(true);
             page1.SetActive(false);
         }
-        if (i == 0)
+        if (pageIndex == 0)
         {
             preBtn.SetActive(false);
             nextBtn.SetActive(true);
