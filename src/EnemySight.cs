@@ -17,7 +17,7 @@ public class EnemySight : MonoBehaviour
     public Animator ani;
     public Transform[] wayPos;
     public GameObject catchCam;
-    int i;
+    int wayIndex;
     bool isPlayAudio,isGameOver;
     bool isLost,isLose;
    
@@ -65,17 +65,17 @@ public class EnemySight : MonoBehaviour
         {
             // Within 1 unit of the current waypoint the index advances. After the last index it
             // returns to 0.
-            navAgent.SetDestination(wayPos[i].position);
-            if (Vector3.Distance(wayPos[i].position, transform.position) <= 1f)
+            navAgent.SetDestination(wayPos[wayIndex].position);
+            if (Vector3.Distance(wayPos[wayIndex].position, transform.position) <= 1f)
             {
                 ani.SetBool("Walk", true);
-                i++;
-                if (i == wayPos.Length)
+                wayIndex++;
+                if (wayIndex == wayPos.Length)
                 {
-                    i = 0;
+                    wayIndex = 0;
                    
                 }
-                navAgent.SetDestination(wayPos[i].position);
+                navAgent.SetDestination(wayPos[wayIndex].position);
                 print("下一个目标");
 
             }
