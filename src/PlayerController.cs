@@ -18,10 +18,9 @@ public class PlayerController : MonoBehaviour
     public Joystick joy;
     public FixedTouchField fixtouch;
     /// <summary>
-    /// This field hides Component.tag and holds the tag of the last hit object. It is an empty
-    /// string when nothing is hit.
+    /// The tag of the last hit object. It is an empty string when nothing is hit.
     /// </summary>
-    private string tag;
+    private string hitTag;
     private float distance;
     public GameObject crossHairTxtObject;
     private Text crossHairTxt;
@@ -73,7 +72,7 @@ public class PlayerController : MonoBehaviour
         {
             interactableImage.gameObject.SetActive(true);
             isInteractable = true;
-            tag = hit.transform.gameObject.tag;
+            hitTag = hit.transform.gameObject.tag;
             distance = hit.distance;
             hitObject = hit.transform.gameObject;
             interactableImage.sprite = hitObject.GetComponent<InteractableBase>().iconSprite;
@@ -92,7 +91,7 @@ public class PlayerController : MonoBehaviour
             }
 
 
-            if (tag == "Drawer")
+            if (hitTag == "Drawer")
             {
                 // Every branch first clears the listeners and then adds exactly one. This is
                 // needed because Update runs every frame. Without the clear, one tap would run the
@@ -147,7 +146,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "Window")
+            if (hitTag == "Window")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 if (!hitObject.GetComponent<MainWindowTips>().isOpen)
@@ -174,7 +173,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "UseRope")
+            if (hitTag == "UseRope")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 if (isHaveRope)
@@ -243,7 +242,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "Rope")
+            if (hitTag == "Rope")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 if (!hitObject.GetComponent<RopeTips>().isOpen)
@@ -271,7 +270,7 @@ public class PlayerController : MonoBehaviour
 
 
 
-            if (tag == "GouWo")
+            if (hitTag == "GouWo")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 interactableTxt.text = "隐藏";
@@ -298,7 +297,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "Door")
+            if (hitTag == "Door")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 if (!hitObject.GetComponent<DoorTips>().isOpen)
@@ -339,7 +338,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "Map")
+            if (hitTag == "Map")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 interactableTxt.text = "捡起地图";
@@ -361,7 +360,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "MapBox")
+            if (hitTag == "MapBox")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 if (!isHaveMap)
@@ -414,14 +413,14 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "Limit")
+            if (hitTag == "Limit")
             {
                 // This starts a new reminder coroutine on every frame the ray touches a Limit
                 // object. Each one hides the text 3 seconds after it began.
                 StartCoroutine(ShowRemindText("不能走，邻居等着你去解救"));
             }
 
-            if (tag == "QianZi")
+            if (hitTag == "QianZi")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 interactableTxt.text = "捡起钳子";
@@ -443,7 +442,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "TieSiWang")
+            if (hitTag == "TieSiWang")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 if (isHaveQianZi)
@@ -474,7 +473,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "Cloth")
+            if (hitTag == "Cloth")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 interactableTxt.text = "搜索衣服";
@@ -498,7 +497,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "CarMap")
+            if (hitTag == "CarMap")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 // isFullOil is set only at the JiaYouZhan pump, and that needs isHaveYouTong
@@ -530,7 +529,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "YouTong")
+            if (hitTag == "YouTong")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 interactableTxt.text = "捡起油桶";
@@ -554,7 +553,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "JiaYouZhan")
+            if (hitTag == "JiaYouZhan")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 if (isHaveYouTong)
@@ -583,7 +582,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "ParkDoor")
+            if (hitTag == "ParkDoor")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 if (isHaveParkYaoShi)
@@ -614,7 +613,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "CoffeeCloth")
+            if (hitTag == "CoffeeCloth")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 interactableTxt.text = "搜索衣服";
@@ -639,7 +638,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "ShowYinTai")
+            if (hitTag == "ShowYinTai")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 interactableTxt.text = "搜索收银台";
@@ -660,7 +659,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "Chest")
+            if (hitTag == "Chest")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 interactableTxt.text = "打开宝箱";
@@ -680,7 +679,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "FinalKey")
+            if (hitTag == "FinalKey")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 interactableTxt.text = "捡起笼子钥匙";
@@ -702,7 +701,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "Gabage")
+            if (hitTag == "Gabage")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 interactableTxt.text = "搜索垃圾桶";
@@ -721,7 +720,7 @@ public class PlayerController : MonoBehaviour
                     StartCoroutine(ShowRemindText("未发现什么东西"));
                 }
             }
-            if (tag == "GabageRight")
+            if (hitTag == "GabageRight")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 interactableTxt.text = "搜索垃圾桶";
@@ -743,7 +742,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "Suo")
+            if (hitTag == "Suo")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 if (!hitObject.GetComponent<SuoTips>().isOpen)
@@ -789,7 +788,7 @@ public class PlayerController : MonoBehaviour
                 }
             }
 
-            if (tag == "IDCardMec")
+            if (hitTag == "IDCardMec")
             {
                 interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
                 if (isHaveID)
@@ -834,8 +833,8 @@ public class PlayerController : MonoBehaviour
             interactableImage.gameObject.SetActive(false);
             interactableImage.gameObject.GetComponent<Button>().onClick.RemoveAllListeners();
             isInteractable = false;
-            // tag is emptied so that no tag branch can match until the ray hits something again.
-            tag = string.Empty;
+            // hitTag is emptied so that no tag branch can match until the ray hits something again.
+            hitTag = string.Empty;
             isShowRemind = false;
             // This starts a new fade coroutine on every frame with no hit. Several fades may run
             // at once. Each one stops when alpha reaches 0 or the player aims at an object again.
