@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The class name differs from the file name. Each method only logs to the console.
+/// Each method only logs to the console.
 /// </summary>
 public class MenuChir : MonoBehaviour
 {
